@@ -1,0 +1,15 @@
+namespace EasyMobile
+{
+    /// <summary>
+    /// Ad networks. None is the zero value and the default.
+    /// </summary>
+    public enum AdNetwork
+    {
+        None,
+        AdColony,
+        AdMob,
+        Chartboost,
+        Heyzap,
+        UnityAds
+    }
+}

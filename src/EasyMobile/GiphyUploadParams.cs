@@ -1,0 +1,14 @@
+namespace EasyMobile
+{
+    /// <summary>
+    /// An unset struct has null strings and isHidden false.
+    /// </summary>
+    public struct GiphyUploadParams
+    {
+        public string localImagePath;
+        public string sourceImageUrl;
+        public string tags;
+        public string sourcePostUrl;
+        public bool isHidden;
+    }
+}
