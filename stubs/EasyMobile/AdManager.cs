@@ -1,0 +1,51 @@
+// Stand-in for the EasyMobile ad service: each call is printed, no ad is shown, and a rewarded video
+// counts as watched to its end.
+using System;
+
+namespace EasyMobile
+{
+    public static class AdManager
+    {
+        public static event Action<RewardedAdNetwork, AdLocation> RewardedAdCompleted;
+
+        public static void ShowBannerAd(BannerAdPosition position, BannerAdSize size)
+        {
+            Console.WriteLine("ad: banner " + position);
+        }
+
+        public static void HideBannerAd()
+        {
+            Console.WriteLine("ad: banner hidden");
+        }
+
+        public static void DestroyBannerAd()
+        {
+            Console.WriteLine("ad: banner destroyed");
+        }
+
+        public static void ShowInterstitialAd()
+        {
+            Console.WriteLine("ad: interstitial");
+        }
+
+        public static void ShowRewardedAd()
+        {
+            Console.WriteLine("ad: rewarded video");
+            RewardedAdCompleted?.Invoke(RewardedAdNetwork.None, AdLocation.Default);
+        }
+    }
+
+    public class BannerAdSize
+    {
+        public static readonly BannerAdSize Banner = new BannerAdSize();
+    }
+
+    public class AdLocation
+    {
+        public static readonly AdLocation Default = new AdLocation();
+    }
+
+    public class AnimatedClip
+    {
+    }
+}
