@@ -552,7 +552,7 @@ public class home_UI_Manager : MonoBehaviour
 	public void level_btn(int level_num)
 	{
 		audio_manager.instance.btn_click();
-		SceneManager.LoadScene("p1_level" + level_num);
+		SceneManager.LoadScene("level_" + level_num);
 	}
 
 	public void status_panel_close()

@@ -31,6 +31,14 @@ public class Game
         return game;
     }
 
+    /// <summary>The three tutorial pages played to their last Continue.</summary>
+    public static readonly string[] Tutorial =
+    {
+        "swipe battery right", "click game_complete_continue_button",
+        "swipe battery right", "swipe battery right", "click game_complete_continue_button",
+        "swipe battery right", "swipe battery right", "tap battery-blub2_1", "swipe battery up", "click game_complete_continue_button"
+    };
+
     public bool Running { get; private set; } = true;
 
     public string Do(params string[] commands)

@@ -26,4 +26,39 @@ public class JobTests
         Assert.Contains("button game_complete_continue_button", shown);
         Assert.Equal(1, PlayerPrefs.GetInt("packagelevel1"));
     }
+
+    [Fact]
+    public void How_to_play_from_settings_ends_on_home()
+    {
+        Game game = new Game();
+        game.Do("click settings_bttn", "click H_T_P_btn");
+        Assert.Contains("scene: home_scene", game.Do(Game.Tutorial));
+        Assert.Equal("completed", PlayerPrefs.GetString("tutorial"));
+        Assert.Equal(3, PlayerPrefs.GetInt("new_player"));
+    }
+
+    [Fact]
+    public void A_stage_opens_from_the_status_panel()
+    {
+        Game game = new Game();
+        Assert.Contains("scene: level_2", game.Do("click status_bttn", "click stage_2"));
+    }
+
+    [Fact]
+    public void A_first_clear_shows_progress_and_trophy_and_pays_once()
+    {
+        Game game = Game.Stage();
+        game.Do("swipe battery right", "swipe battery right", "swipe blub1 up");
+        string[] shown = game.Show();
+        Assert.Contains("text game_complete_text: 8.33% process to get", shown);
+        Assert.Contains("image trophy", shown);
+        Assert.Equal(5, PlayerPrefs.GetInt("coin"));
+        Assert.Equal(1, PlayerPrefs.GetInt("total_levels"));
+
+        game.Do("click game_complete_retry_button", "swipe battery right", "swipe battery right", "swipe blub1 up");
+        shown = game.Show();
+        Assert.Contains("text game_complete_text: Level completed...", shown);
+        Assert.DoesNotContain("image trophy", shown);
+        Assert.Equal(5, PlayerPrefs.GetInt("coin"));
+    }
 }

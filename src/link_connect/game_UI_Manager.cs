@@ -424,10 +424,15 @@ namespace link_connect
         }
         /// <summary>
         /// The stage is complete only when every bulb in blub_list is on. One unlit bulb ends the
-        /// check early. With an empty list, the stage counts as complete straight away.
+        /// check early. With an empty list, the stage counts as complete straight away. Once the
+        /// stage is over, later calls (one for each glow) return at once, so it completes once.
         /// </summary>
         public void level_complete_check()
         {
+            if (is_game_over_on)
+            {
+                return;
+            }
             for (int j = 0; j <= blub_list.Count - 1; j++)
             {
                 if (blub_list[j].is_on == false)
@@ -439,9 +444,9 @@ namespace link_connect
         }
         public void level_complete()
         {
-            // This static flag is set before the delayed sequence starts, so other scripts can see
-            // the game is over during the half-second wait. Start clears it again when a scene
-            // loads.
+            // This static flag is set before the delayed sequence starts, so other scripts, and
+            // level_complete_check, see the game is over during the half-second wait. Start clears
+            // it again when a scene loads.
             is_game_over_on = true;
             StartCoroutine(level_complete_after_some_time());
         }

@@ -1256,8 +1256,8 @@ namespace link_connect
             {
                 main_img.rectTransform.sizeDelta = new Vector2(205, 205);
             }
-            // The completion check runs on every glow, including repeated glows of the same bulb,
-            // so level_complete_check must tolerate being called more than once.
+            // The completion check runs on every glow, including repeated glows of the same bulb;
+            // level_complete_check returns at once after the first completion.
             ui_manager.level_complete_check();
         }
     }

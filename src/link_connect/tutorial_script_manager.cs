@@ -44,14 +44,14 @@ namespace link_connect
         public void continue_canvas3()
         {
             audio_manager.instance.btn_click();
-            // "new_game" leads to level_1 and "how_to_play" leads home. Any other value leaves the
-            // player on this screen.
+            // "new_game" leads to level_1 and "tutorial" (set when opened through help) leads home.
+            // Any other value leaves the player on this screen.
             if (PlayerPrefs.GetString("h_t_p") == "new_game")
             {
                 PlayerPrefs.SetInt("new_player",3);
                 SceneManager.LoadScene("level_1");
             }
-            else if (PlayerPrefs.GetString("h_t_p") == "how_to_play")
+            else if (PlayerPrefs.GetString("h_t_p") == "tutorial")
             {
                 PlayerPrefs.SetInt("new_player", 3);
                 PlayerPrefs.SetString("tutorial", "completed");
