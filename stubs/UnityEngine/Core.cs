@@ -85,7 +85,6 @@ namespace UnityEngine
     public enum NetworkReachability
     {
         NotReachable,
-        ReachableViaCarrierDataNetwork,
         ReachableViaLocalAreaNetwork
     }
 
@@ -228,8 +227,6 @@ namespace UnityEngine
         {
             values[name] = true;
         }
-
-        public bool GetBool(string name) => values.TryGetValue(name, out bool value) && value;
     }
 
     public class AudioClip : Object

@@ -42,7 +42,7 @@ namespace UnityEngine.EventSystems
 
     public class PointerEventData
     {
-        public Vector2 position, pressPosition, delta;
+        public Vector2 position, pressPosition;
     }
 
     public static class EventSystem
@@ -83,7 +83,6 @@ namespace UnityEngine.EventSystems
 
         public static void Move(Vector2 to)
         {
-            pointer.delta = to - pointer.position;
             pointer.position = to;
             Input.mousePosition = to;
             if (!dragging)
