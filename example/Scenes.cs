@@ -16,7 +16,6 @@ public static partial class Program
         audio.a_c_button = new AudioClip { name = "button" };
         audio.a_c_blub_click = new AudioClip { name = "blub_click" };
         audio.a_c_level_complete = new AudioClip { name = "level_complete" };
-        Obj("splash_screen_manager", null).AddComponent<splash_screen_manager>();
         GameObject logo = Obj("logo", Obj("logo_parent", null));
         logo.AddComponent<Image>().fillAmount = 0;
         logo_animation_effect effect = logo.AddComponent<logo_animation_effect>();

@@ -79,7 +79,7 @@ namespace UnityEngine
         }
 
         /// <summary>Runs an action for a script; an exception is printed and the game goes on.</summary>
-        public static void Catch(Action action)
+        internal static void Catch(Action action)
         {
             try
             {
