@@ -52,7 +52,7 @@ namespace UnityEngine.EventSystems
         static bool dragging;
 
         /// <summary>True when a tap on the object would reach it: active, and its Graphic takes raycasts.</summary>
-        public static bool Reaches(GameObject target)
+        static bool Reaches(GameObject target)
         {
             Graphic graphic = target.GetComponent<Graphic>();
             return target.activeInHierarchy && (graphic == null || graphic.raycastTarget);

@@ -27,7 +27,7 @@ namespace UnityEngine.UI
 {
     public class Graphic : Behaviour
     {
-        public Color color { get; set; } = Color.white;
+        public Color color { get; set; }
 
         public bool raycastTarget { get; set; } = true;
 
@@ -62,9 +62,7 @@ namespace UnityEngine.UI
     {
         public enum Transition
         {
-            None,
             ColorTint,
-            SpriteSwap,
             Animation
         }
 
@@ -83,9 +81,7 @@ namespace UnityEngine.UI
         public enum Direction
         {
             LeftToRight,
-            RightToLeft,
-            BottomToTop,
-            TopToBottom
+            RightToLeft
         }
 
         float amount;
