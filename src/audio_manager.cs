@@ -17,10 +17,15 @@ public class audio_manager : MonoBehaviour
     //AWAKE
     void Awake()
     {
-        // The first instance keeps the shared reference; later copies leave it unchanged.
+        // The first instance keeps the shared reference; a later copy, from the scene loaded
+        // again, is destroyed.
         if (instance == null)
         {
             instance = this;
+        }
+        else
+        {
+            Destroy(gameObject);
         }
     }
     //START

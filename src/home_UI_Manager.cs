@@ -162,7 +162,14 @@ public class home_UI_Manager : MonoBehaviour
 		if (Application.internetReachability != NetworkReachability.NotReachable)
 		{
 			var myHttpWebRequest = (HttpWebRequest)WebRequest.Create("http://www.microsoft.com");
-			WebResponse response = myHttpWebRequest.GetResponse();
+			WebResponse response = null;
+			try
+			{
+				response = myHttpWebRequest.GetResponse();
+			}
+			catch (WebException)
+			{
+			}
 			if (response != null)
 			{
 				string todaysDates = response.Headers["date"];
@@ -279,7 +286,14 @@ public class home_UI_Manager : MonoBehaviour
 		if (Application.internetReachability != NetworkReachability.NotReachable)
 		{
 			var myHttpWebRequest = (HttpWebRequest)WebRequest.Create("http://www.microsoft.com");
-			WebResponse response = myHttpWebRequest.GetResponse();
+			WebResponse response = null;
+			try
+			{
+				response = myHttpWebRequest.GetResponse();
+			}
+			catch (WebException)
+			{
+			}
 			if (response != null)
 			{
 				string todaysDates = response.Headers["date"];

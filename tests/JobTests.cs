@@ -1,5 +1,8 @@
 using System.Linq;
+using System.Net;
+using EasyMobile;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -15,6 +18,10 @@ public class JobTests
         Assert.Contains("scene: splash_scene", game.Show());
         Assert.DoesNotContain("scene: home_scene", game.Do("wait 5"));
         Assert.Contains("scene: home_scene", game.Do("wait 3"));
+
+        SceneManager.LoadScene("splash_scene");
+        Assert.Contains("scene: home_scene", game.Do("wait 9"));
+        Assert.Single(Engine.objects, o => o.name == "audio_manager");
     }
 
     [Fact]
@@ -229,6 +236,12 @@ public class JobTests
         game.Do("click pause_button", "click video_bttn", "click special_chance_no");
         Assert.DoesNotContain("button special_chance_no", game.Show());
         Assert.Equal(25, Coins);
+
+        AdManager.skip_next = true;
+        game.Do("click pause_button", "click video_bttn", "click special_chance_yes", "click special_chance_no", "click back_btn", "click level1");
+        Assert.Equal(25, Coins);
+        game.Do("click pause_button", "click video_bttn", "click special_chance_yes");
+        Assert.Equal(50, Coins);
     }
 
     [Fact]
@@ -240,7 +253,10 @@ public class JobTests
         Assert.Contains("ad: interstitial", game.Do("click resume_btn"));
         Assert.DoesNotContain("button resume_btn", game.Show());
         Assert.Contains("scene: level_selection_scene", game.Do("click pause_button", "click level_select"));
-        Assert.Contains("scene: home_scene", Game.Stage().Do("click pause_button", "click home_btn"));
+        game = Game.Stage();
+        Assert.Contains("scene: home_scene", game.Do("click pause_button", "click home_btn"));
+        game.Do("click play_bttn", "click level1");
+        Assert.Contains("text coin_text: 0", game.Show());
         Assert.Contains("scene: tutorial_scene", Game.Stage().Do("click pause_button", "click help_btn"));
     }
 
@@ -319,7 +335,9 @@ public class JobTests
     [Fact]
     public void Daily_and_double_rewards_run_a_seven_day_cycle()
     {
-        new Game();
+        // Online, but the time request fails: it is sent to a closed port on this machine.
+        new Game().Do("online on");
+        WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
         int[] Collect(string button) => Enumerable.Range(0, 7).Select(day =>
         {
             int before = Coins;

@@ -1,5 +1,7 @@
+using System.Linq;
 using link_connect;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -47,6 +49,12 @@ public class RuleTests
         Assert.Contains("text blub2.counter_text: 0", shown);
         game.Do("swipe battery right", "swipe battery right");
         Assert.Contains("image blub2.main_img: glow", game.Show());
+
+        game = new Game();
+        game.Do(Game.Tutorial.Take(8).Prepend("click play_bttn").ToArray());
+        GameObject.Find("blub1").GetComponent<object_script>().parents.Insert(0, GameObject.Find("blub2").GetComponent<object_script>());
+        game.Do("swipe battery up");
+        Assert.Contains("image blub1.main_img: glow", game.Show());
     }
 
     [Fact]
@@ -61,6 +69,15 @@ public class RuleTests
         Assert.Contains("image blub1.main_img: glow", shown);
         Assert.Contains("image blub2.main_img: glow", shown);
         Assert.Contains("button game_complete_continue_button", shown);
+
+        game = Game.Stage();
+        PlayerPrefs.SetInt("coin", 25);
+        game.Do("swipe battery right", "swipe battery right");
+        EventSystem.Click(Game.Object("hint_button"));
+        game.Do("tap battery-blub1_2");
+        shown = game.Show();
+        Assert.Contains("text blub1.counter_text: 1", shown);
+        Assert.Contains("image blub2.main_img: blub", shown);
     }
 
     [Fact]

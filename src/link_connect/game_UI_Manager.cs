@@ -153,7 +153,7 @@ namespace link_connect
         /// </summary>
         void Update()
         {
-            if (PlayerPrefs.GetInt("new_player") == 3 && PlayerPrefs.GetString("h_t_p") != "tutorial")
+            if (PlayerPrefs.GetInt("new_player") == 3 && package_name != "tutorial")
             {
                 coin_text.gameObject.SetActive(true);
                 coin_text.text = "" + PlayerPrefs.GetInt("coin");
@@ -338,11 +338,11 @@ namespace link_connect
 
             if (PlayerPrefs.GetInt("coin") >= 25)
             {
-                PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") - 25);
                 for (int i = 0; i <= lines.Count - 1; i++)
                 {
                     if (!lines[i].activeSelf)
                     {
+                        PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") - 25);
                         lines[i].SetActive(true);
                         lines[i].GetComponent<line_script>().parent2.GetComponent<object_script>().line_pos_set();
                         lines[i].GetComponent<Image>().raycastTarget = false;
@@ -390,6 +390,14 @@ namespace link_connect
             StartCoroutine(panel_off(special_chance_panel));
             StartCoroutine(panel_off(video_panel));
             PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 25);
+        }
+        /// <summary>
+        /// A video closed before its end never completes, so the handler is also removed when this
+        /// stage's scene goes.
+        /// </summary>
+        void OnDestroy()
+        {
+            AdManager.RewardedAdCompleted -= rewardHandler;
         }
         public void special_chance_no()
         {
@@ -585,7 +593,7 @@ namespace link_connect
             game_complete_home_button.GetComponent<Animator>().SetBool("is_anim_on", true);
             game_complete_retry_button.GetComponent<Animator>().SetBool("is_anim_on", true);
             game_complete_continue_button.GetComponent<Animator>().SetBool("is_anim_on", true);
-            for (int i = 1; i <= 9; i++)
+            for (int i = 1; i <= 1; i++)
             {
                 if (package_name == "package")
                 {

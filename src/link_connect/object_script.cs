@@ -868,10 +868,13 @@ namespace link_connect
                                     }
                                 }
                             }
-                            // Only the first lit parent is examined; the loop stops after it even
-                            // if no shared wire was found. Later parents, including a battery, are
-                            // then not checked.
-                            break;
+                            // The loop stops at the first lit parent that feeds this bulb. One that
+                            // shares no active wire with it leaves later parents, a battery
+                            // included, to be checked.
+                            if (is_on == true)
+                            {
+                                break;
+                            }
                         }
                         else if (parents[j].is_battery == true)
                         {
@@ -1199,11 +1202,15 @@ namespace link_connect
         /// <summary>
         /// Swaps in the glow sprite after a short delay, hides the counter, sizes the image per
         /// level using the same table as rescale_obj, and then asks the UI manager to check whether
-        /// the level is complete.
+        /// the level is complete. A bulb put out again during the delay keeps its plain look.
         /// </summary>
         IEnumerator light_glow()
         {
             yield return new WaitForSeconds(.25f);
+            if (is_on == false)
+            {
+                yield break;
+            }
 
             main_img.sprite = Resources.Load<Sprite>("glow");
             counter_text.gameObject.SetActive(false);

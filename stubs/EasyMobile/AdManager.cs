@@ -8,6 +8,9 @@ namespace EasyMobile
     {
         public static event Action<RewardedAdNetwork, AdLocation> RewardedAdCompleted;
 
+        /// <summary>Set by a test: the next rewarded video is closed before its end, so it pays nothing.</summary>
+        public static bool skip_next;
+
         public static void ShowBannerAd(BannerAdPosition position, BannerAdSize size)
         {
             Console.WriteLine("ad: banner " + position);
@@ -31,7 +34,11 @@ namespace EasyMobile
         public static void ShowRewardedAd()
         {
             Console.WriteLine("ad: rewarded video");
-            RewardedAdCompleted?.Invoke(RewardedAdNetwork.None, AdLocation.Default);
+            if (!skip_next)
+            {
+                RewardedAdCompleted?.Invoke(RewardedAdNetwork.None, AdLocation.Default);
+            }
+            skip_next = false;
         }
     }
 

@@ -156,11 +156,26 @@ namespace UnityEngine
             return o.transform.parent == null ? o : Root(o.transform.parent.gameObject);
         }
 
+        internal static void Destroy(GameObject target)
+        {
+            Destroy(o => Within(o, target));
+        }
+
+        static bool Within(GameObject o, GameObject target)
+        {
+            return ReferenceEquals(o, target) || o.transform.parent != null && Within(o.transform.parent.gameObject, target);
+        }
+
+        /// <summary>Marks the objects destroyed, then sends OnDestroy to each of their scripts that had woken.</summary>
         static void Destroy(Predicate<GameObject> which)
         {
             foreach (GameObject o in objects.Where(o => which(o)))
             {
                 o.dead = true;
+            }
+            foreach (MonoBehaviour b in behaviours.Where(b => b.awoken && b.destroyed).ToArray())
+            {
+                Call(b, "OnDestroy");
             }
             objects.RemoveAll(o => o.dead);
             behaviours.RemoveAll(b => b.destroyed);

@@ -11,6 +11,12 @@ namespace UnityEngine
 
         internal virtual bool destroyed => false;
 
+        /// <summary>Destroys a game object with its children at once; the engine waits for the frame's end.</summary>
+        public static void Destroy(Object target)
+        {
+            Engine.Destroy((GameObject)target);
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             ((target as Component)?.gameObject ?? (GameObject)target).kept = true;
