@@ -1,5 +1,5 @@
 // Stand-in for the EasyMobile ad service: each call is printed, no ad is shown, and a rewarded video
-// counts as watched to its end.
+// counts as watched to its end unless a test has it closed early (skip_next).
 using System;
 
 namespace EasyMobile

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's player loop: Awake, Start and Update, coroutines, time and scene
-// loading. The host calls Engine to register scenes and to run frames.
+// Stand-in for the Unity engine's player loop: Awake, Start, Update and OnDestroy, coroutines, time
+// and scene loading. The host calls Engine to register scenes and to run frames.
 using System;
 using System.Collections;
 using System.Collections.Generic;
