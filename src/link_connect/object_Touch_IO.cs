@@ -44,8 +44,8 @@ namespace link_connect
         /// pressed at y=2 shows the up slider only once the pointer is above y=2.35.
         /// </summary>
         private float distance = 0.35f;
-        private Vector3 mouse_pos1;
-        private Vector3 mouse_pos2;
+        private Vector3 piece_pos;
+        private Vector3 pointer_pos;
         /// <summary>
         /// Static and shared; set true after any completed move on any bulb.
         /// </summary>
@@ -97,7 +97,7 @@ namespace link_connect
                     audio_manager.instance.blub_touch();
                     // Taken once at press; every later drag is measured against this point, not
                     // where the bulb is now.
-                    mouse_pos1 = this.object_sr.transform.position;
+                    piece_pos = this.object_sr.transform.position;
                     
                     if (object_sr.ui_manager.package_name == "package" || object_sr.ui_manager.package_name == "tutorial" || object_sr.ui_manager.package_name == "package2" )
                     {
@@ -197,33 +197,33 @@ namespace link_connect
         }
 
         #endregion
-        public void OnBeginDrag(PointerEventData _EventData)
+        public void OnBeginDrag(PointerEventData eventData)
         {
             if (!game_UI_Manager.is_game_over_on)
             {
-                drag_direction(_EventData);
+                drag_direction(eventData);
             }
         }
 
-        public void OnDrag(PointerEventData _EventData)
+        public void OnDrag(PointerEventData eventData)
         {
             if (!game_UI_Manager.is_game_over_on)
             {
                 fingerDown = Input.mousePosition;
 
                 // Needs a camera tagged MainCamera; Camera.main is null without one.
-                mouse_pos2 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                drag_direction(_EventData);
+                pointer_pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                drag_direction(eventData);
             }
            
             
         }
 
-        public void OnEndDrag(PointerEventData _EventData)
+        public void OnEndDrag(PointerEventData eventData)
         {
             if (!game_UI_Manager.is_game_over_on)
             {
-                drag_direction(_EventData);
+                drag_direction(eventData);
             }
             
         }
@@ -234,7 +234,7 @@ namespace link_connect
         /// Picks the dominant axis since the last counted step. With fingerUp (100,100) and
         /// fingerDown (110,130), dy=30 beats both 20 and dx=10, so it is an up swipe.
         /// </summary>
-        private void drag_direction(PointerEventData _EventData)
+        private void drag_direction(PointerEventData eventData)
         {
 
             if (Mathf.Abs(fingerDown.y - fingerUp.y) > SWIPE_THRESHOLD && Mathf.Abs(fingerDown.y - fingerUp.y) > Mathf.Abs(fingerDown.x - fingerUp.x))
@@ -246,7 +246,7 @@ namespace link_connect
 
                     // Making up the active side hides the other three sliders and clears their
                     // flags.
-                    if (object_sr.up && mouse_pos1.y + distance < mouse_pos2.y)
+                    if (object_sr.up && piece_pos.y + distance < pointer_pos.y)
                     {
 
 
@@ -254,14 +254,14 @@ namespace link_connect
                         down.gameObject.SetActive(false);
                         left.gameObject.SetActive(false);
                         right.gameObject.SetActive(false);
-                        up.OnDrag(_EventData);
+                        up.OnDrag(eventData);
                         up_side = true;
                         left_side = false; right_side = false; down_side = false;
                     }
-                    else if (down_side && mouse_pos1.y - distance > mouse_pos2.y)
+                    else if (down_side && piece_pos.y - distance > pointer_pos.y)
                     {
 
-                        down.OnDrag(_EventData);
+                        down.OnDrag(eventData);
 
                     }
 
@@ -273,21 +273,21 @@ namespace link_connect
                 }
                 else if (fingerDown.y - fingerUp.y < 0)//Down swipe
                 {
-                    if (object_sr.down && mouse_pos1.y - distance > mouse_pos2.y)
+                    if (object_sr.down && piece_pos.y - distance > pointer_pos.y)
                     {
 
                         up.gameObject.SetActive(false);
                         down.gameObject.SetActive(true);
                         left.gameObject.SetActive(false);
                         right.gameObject.SetActive(false);
-                        down.OnDrag(_EventData);
+                        down.OnDrag(eventData);
                         up_side = false;
                         left_side = false; right_side = false; down_side = true;
                     }
-                    else if (up_side && mouse_pos1.y + distance < mouse_pos2.y)
+                    else if (up_side && piece_pos.y + distance < pointer_pos.y)
                     {
 
-                        up.OnDrag(_EventData);
+                        up.OnDrag(eventData);
 
                     }
 
@@ -306,39 +306,39 @@ namespace link_connect
 
 
 
-                    if (object_sr.right && mouse_pos1.x + distance < mouse_pos2.x)
+                    if (object_sr.right && piece_pos.x + distance < pointer_pos.x)
                     {
 
                         up.gameObject.SetActive(false);
                         down.gameObject.SetActive(false);
                         left.gameObject.SetActive(false);
                         right.gameObject.SetActive(true);
-                        right.OnDrag(_EventData);
+                        right.OnDrag(eventData);
                         up_side = false;
                         left_side = false; right_side = true; down_side = false;
                     }
-                    else if (left_side && mouse_pos1.x - distance > mouse_pos2.x)
+                    else if (left_side && piece_pos.x - distance > pointer_pos.x)
                     {
-                        left.OnDrag(_EventData);
+                        left.OnDrag(eventData);
                     }
 
 
                 }
                 else if (fingerDown.x - fingerUp.x < 0)//left swipe
                 {
-                    if (object_sr.left && mouse_pos1.x - distance > mouse_pos2.x)
+                    if (object_sr.left && piece_pos.x - distance > pointer_pos.x)
                     {
                         up.gameObject.SetActive(false);
                         down.gameObject.SetActive(false);
                         left.gameObject.SetActive(true);
                         right.gameObject.SetActive(false);
-                        left.OnDrag(_EventData);
+                        left.OnDrag(eventData);
                         up_side = false;
                         left_side = true; right_side = false; down_side = false;
                     }
-                    else if (right_side && mouse_pos1.x + distance < mouse_pos2.x)
+                    else if (right_side && piece_pos.x + distance < pointer_pos.x)
                     {
-                        right.OnDrag(_EventData);
+                        right.OnDrag(eventData);
                     }
 
 
