@@ -264,7 +264,7 @@ namespace link_connect
             StartCoroutine(panel_off_simple(pause_panel));
             StartCoroutine(panel_on_simple(special_chance_panel));
         }
-        void fiverewardHandler(RewardedAdNetwork arg1, AdLocation arg2)
+        void fiverewardHandler(RewardedAdNetwork network, AdLocation location)
         {
            
         }
