@@ -191,15 +191,15 @@ public class home_UI_Manager : MonoBehaviour
 
 		audio_manager.instance.btn_click();
 
-		int file = PlayerPrefs.GetInt("Reward_counter");
+		int day_counter = PlayerPrefs.GetInt("Reward_counter");
 
-		Debug.Log(file);
+		Debug.Log(day_counter);
 
-		if (file == 0)
+		if (day_counter == 0)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 25);
-			file = file + 1;
-			PlayerPrefs.SetInt("Reward_counter", file);
+			day_counter = day_counter + 1;
+			PlayerPrefs.SetInt("Reward_counter", day_counter);
 
 			PlayerPrefs.SetInt("date&time", date);
 			Reward_panel.transform.GetChild(0).GetComponent<Animator>().SetBool("is_anim_on", true);
@@ -207,11 +207,11 @@ public class home_UI_Manager : MonoBehaviour
 			StartCoroutine(panel_on(home_panel));
 			reward_btn.gameObject.GetComponent<Button>().interactable = false;
 		}
-		else if (file == 1)
+		else if (day_counter == 1)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 30);
-			file = file + 1;
-			PlayerPrefs.SetInt("Reward_counter", file);
+			day_counter = day_counter + 1;
+			PlayerPrefs.SetInt("Reward_counter", day_counter);
 
 			PlayerPrefs.SetInt("date&time", date);
 			Reward_panel.transform.GetChild(0).GetComponent<Animator>().SetBool("is_anim_on", true);
@@ -219,11 +219,11 @@ public class home_UI_Manager : MonoBehaviour
 			StartCoroutine(panel_on(home_panel));
 			reward_btn.gameObject.GetComponent<Button>().interactable = false;
 		}
-		else if (file == 2)
+		else if (day_counter == 2)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 35);
-			file = file + 1;
-			PlayerPrefs.SetInt("Reward_counter", file);
+			day_counter = day_counter + 1;
+			PlayerPrefs.SetInt("Reward_counter", day_counter);
 
 			PlayerPrefs.SetInt("date&time", date);
 			Reward_panel.transform.GetChild(0).GetComponent<Animator>().SetBool("is_anim_on", true);
@@ -231,11 +231,11 @@ public class home_UI_Manager : MonoBehaviour
 			StartCoroutine(panel_on(home_panel));
 			reward_btn.gameObject.GetComponent<Button>().interactable = false;
 		}
-		else if (file == 3)
+		else if (day_counter == 3)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 40);
-			file = file + 1;
-			PlayerPrefs.SetInt("Reward_counter", file);
+			day_counter = day_counter + 1;
+			PlayerPrefs.SetInt("Reward_counter", day_counter);
 
 			PlayerPrefs.SetInt("date&time", date);
 			Reward_panel.transform.GetChild(0).GetComponent<Animator>().SetBool("is_anim_on", true);
@@ -243,11 +243,11 @@ public class home_UI_Manager : MonoBehaviour
 			StartCoroutine(panel_on(home_panel));
 			reward_btn.gameObject.GetComponent<Button>().interactable = false;
 		}
-		else if (file == 4)
+		else if (day_counter == 4)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 45);
-			file = file + 1;
-			PlayerPrefs.SetInt("Reward_counter", file);
+			day_counter = day_counter + 1;
+			PlayerPrefs.SetInt("Reward_counter", day_counter);
 
 			PlayerPrefs.SetInt("date&time", date);
 			Reward_panel.transform.GetChild(0).GetComponent<Animator>().SetBool("is_anim_on", true);
@@ -255,11 +255,11 @@ public class home_UI_Manager : MonoBehaviour
 			StartCoroutine(panel_on(home_panel));
 			reward_btn.gameObject.GetComponent<Button>().interactable = false;
 		}
-		else if (file == 5)
+		else if (day_counter == 5)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 50);
-			file = file + 1;
-			PlayerPrefs.SetInt("Reward_counter", file);
+			day_counter = day_counter + 1;
+			PlayerPrefs.SetInt("Reward_counter", day_counter);
 
 			PlayerPrefs.SetInt("date&time", date);
 
@@ -268,7 +268,7 @@ public class home_UI_Manager : MonoBehaviour
 			StartCoroutine(panel_on(home_panel));
 			reward_btn.gameObject.GetComponent<Button>().interactable = false;
 		}
-		else if (file == 6)
+		else if (day_counter == 6)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 100);
 			Reward_panel.transform.GetChild(0).GetComponent<Animator>().SetBool("is_anim_on", true);
@@ -315,15 +315,15 @@ public class home_UI_Manager : MonoBehaviour
 
 		audio_manager.instance.btn_click();
 
-		int file = PlayerPrefs.GetInt("Reward_counter");
+		int day_counter = PlayerPrefs.GetInt("Reward_counter");
 
-		Debug.Log(file);
+		Debug.Log(day_counter);
 
-		if (file == 0)
+		if (day_counter == 0)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 50);
-			file = file + 1;
-			PlayerPrefs.SetInt("Reward_counter", file);
+			day_counter = day_counter + 1;
+			PlayerPrefs.SetInt("Reward_counter", day_counter);
 
 			PlayerPrefs.SetInt("date&time", date);
 			Reward_panel.transform.GetChild(0).GetComponent<Animator>().SetBool("is_anim_on", true);
@@ -331,11 +331,11 @@ public class home_UI_Manager : MonoBehaviour
 			StartCoroutine(panel_on(home_panel));
 			reward_btn.gameObject.GetComponent<Button>().interactable = false;
 		}
-		else if (file == 1)
+		else if (day_counter == 1)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 60);
-			file = file + 1;
-			PlayerPrefs.SetInt("Reward_counter", file);
+			day_counter = day_counter + 1;
+			PlayerPrefs.SetInt("Reward_counter", day_counter);
 
 			PlayerPrefs.SetInt("date&time", date);
 			Reward_panel.transform.GetChild(0).GetComponent<Animator>().SetBool("is_anim_on", true);
@@ -343,11 +343,11 @@ public class home_UI_Manager : MonoBehaviour
 			StartCoroutine(panel_on(home_panel));
 			reward_btn.gameObject.GetComponent<Button>().interactable = false;
 		}
-		else if (file == 2)
+		else if (day_counter == 2)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 70);
-			file = file + 1;
-			PlayerPrefs.SetInt("Reward_counter", file);
+			day_counter = day_counter + 1;
+			PlayerPrefs.SetInt("Reward_counter", day_counter);
 
 			PlayerPrefs.SetInt("date&time", date);
 			Reward_panel.transform.GetChild(0).GetComponent<Animator>().SetBool("is_anim_on", true);
@@ -355,11 +355,11 @@ public class home_UI_Manager : MonoBehaviour
 			StartCoroutine(panel_on(home_panel));
 			reward_btn.gameObject.GetComponent<Button>().interactable = false;
 		}
-		else if (file == 3)
+		else if (day_counter == 3)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 80);
-			file = file + 1;
-			PlayerPrefs.SetInt("Reward_counter", file);
+			day_counter = day_counter + 1;
+			PlayerPrefs.SetInt("Reward_counter", day_counter);
 
 			PlayerPrefs.SetInt("date&time", date);
 			Reward_panel.transform.GetChild(0).GetComponent<Animator>().SetBool("is_anim_on", true);
@@ -367,11 +367,11 @@ public class home_UI_Manager : MonoBehaviour
 			StartCoroutine(panel_on(home_panel));
 			reward_btn.gameObject.GetComponent<Button>().interactable = false;
 		}
-		else if (file == 4)
+		else if (day_counter == 4)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 90);
-			file = file + 1;
-			PlayerPrefs.SetInt("Reward_counter", file);
+			day_counter = day_counter + 1;
+			PlayerPrefs.SetInt("Reward_counter", day_counter);
 
 			PlayerPrefs.SetInt("date&time", date);
 			Reward_panel.transform.GetChild(0).GetComponent<Animator>().SetBool("is_anim_on", true);
@@ -379,11 +379,11 @@ public class home_UI_Manager : MonoBehaviour
 			StartCoroutine(panel_on(home_panel));
 			reward_btn.gameObject.GetComponent<Button>().interactable = false;
 		}
-		else if (file == 5)
+		else if (day_counter == 5)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 100);
-			file = file + 1;
-			PlayerPrefs.SetInt("Reward_counter", file);
+			day_counter = day_counter + 1;
+			PlayerPrefs.SetInt("Reward_counter", day_counter);
 
 			PlayerPrefs.SetInt("date&time", date);
 			Reward_panel.transform.GetChild(0).GetComponent<Animator>().SetBool("is_anim_on", true);
@@ -391,7 +391,7 @@ public class home_UI_Manager : MonoBehaviour
 			StartCoroutine(panel_on(home_panel));
 			reward_btn.gameObject.GetComponent<Button>().interactable = false;
 		}
-		else if (file == 6)
+		else if (day_counter == 6)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 200);
 			Reward_panel.transform.GetChild(0).GetComponent<Animator>().SetBool("is_anim_on", true);
@@ -621,20 +621,15 @@ public class home_UI_Manager : MonoBehaviour
 	{
 		yield return new WaitForEndOfFrame();
 #if UNITY_ANDROID
-		AndroidJavaClass
-		intentClass = new AndroidJavaClass("android.content.Intent");
-		AndroidJavaObject
-		intentObject = new AndroidJavaObject("android.content.Intent");
+		AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
+		AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
 		intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
 		intentObject.Call<AndroidJavaObject>("setType", "text/plain");
 		intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), subject);
 		intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), body);
-		AndroidJavaClass
-		unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject
-		currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
-		AndroidJavaObject
-		jChooser = intentClass.CallStatic<AndroidJavaObject>("createChooser", intentObject, "Share Via");
+		AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaObject jChooser = intentClass.CallStatic<AndroidJavaObject>("createChooser", intentObject, "Share Via");
 		currentActivity.Call("startActivity", jChooser);
 #endif
 	}
