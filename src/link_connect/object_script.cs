@@ -100,7 +100,7 @@ namespace link_connect
                 // horizontally. With the default 11, a left wire at y = 0 becomes y = 11 and y =
                 // -11 when both are shown.
                 left_line_pos_up = new Vector3(left_line_pos.x, left_line_pos.y + space, 0);
-                left_line_pos_down = new Vector3(left_line_pos.x, left_line_pos.y - space, 0); ;
+                left_line_pos_down = new Vector3(left_line_pos.x, left_line_pos.y - space, 0);
             }
             if (right_list.Count > 0)
             {
@@ -110,7 +110,7 @@ namespace link_connect
                 right_list[1].gameObject.SetActive(false);
 
                 right_line_pos_up = new Vector3(right_line_pos.x, right_line_pos.y + space, 0);
-                right_line_pos_down = new Vector3(right_line_pos.x, right_line_pos.y - space, 0); ;
+                right_line_pos_down = new Vector3(right_line_pos.x, right_line_pos.y - space, 0);
             }
             if (top_list.Count > 0)
             {
@@ -120,7 +120,7 @@ namespace link_connect
                 top_list[1].gameObject.SetActive(false);
 
                 top_line_pos_up = new Vector3(top_line_pos.x + space, top_line_pos.y, 0);
-                top_line_pos_down = new Vector3(top_line_pos.x - space, top_line_pos.y, 0); ;
+                top_line_pos_down = new Vector3(top_line_pos.x - space, top_line_pos.y, 0);
             }
             if (bottom_list.Count > 0)
             {
