@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on: the board's wires and lights, and a locked stage.</summary>
+/// <summary>The rules that play rests on: the board's wires and lights, and a locked stage.</summary>
 public class RuleTests
 {
     [Fact]

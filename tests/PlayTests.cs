@@ -6,8 +6,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job (PLAN section 6), played through the host as a player types it.</summary>
-public class JobTests
+/// <summary>One test for each thing a player does, played through the host as a player types it.</summary>
+public class PlayTests
 {
     static int Coins => PlayerPrefs.GetInt("coin");
 
