@@ -5,7 +5,7 @@ using UnityEngine.UI;
 namespace link_connect
 {
     /// <summary>
-    /// Second tutorial page. It acts only while "new_player" is 2 and keys on the object names
+    /// Third tutorial page. It acts only while "new_player" is 2 and keys on the object names
     /// "blub1" and "blub2".
     /// </summary>
     public class tutorial_script_2 : MonoBehaviour
