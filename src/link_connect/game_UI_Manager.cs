@@ -593,12 +593,9 @@ namespace link_connect
             game_complete_home_button.GetComponent<Animator>().SetBool("is_anim_on", true);
             game_complete_retry_button.GetComponent<Animator>().SetBool("is_anim_on", true);
             game_complete_continue_button.GetComponent<Animator>().SetBool("is_anim_on", true);
-            for (int i = 1; i <= 1; i++)
+            if (package_name == "package")
             {
-                if (package_name == "package")
-                {
-                    StartCoroutine(load_scene("level_" + (level_num + 1)));
-                }
+                StartCoroutine(load_scene("level_" + (level_num + 1)));
             }
         }
         public void back_level()
